@@ -38,6 +38,7 @@ namespace UnityEngine
 		// A new run: nothing of the last one is left but PlayerPrefs, then scene `index` is loaded.
 		public static void Start(int index)
 		{
+			objects.ForEach(g => g.dead = true);
 			objects.Clear();
 			invokes.Clear();
 			destroys.Clear();

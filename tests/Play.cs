@@ -1,0 +1,54 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+
+// Drives the start's scenes as a player would, through the start's own commands.
+static class Play
+{
+	public static string Boot(int highestLevel = 0, int sound = 0)
+	{
+		PlayerPrefs.DeleteAll();
+		PlayerPrefs.SetInt("HighestLevel", highestLevel);
+		PlayerPrefs.SetInt("Sound", sound);
+		Scenes.Register();
+		Engine.Start(0);
+		return Do("wait 0.02");
+	}
+
+	// Runs the commands and returns what they and the game wrote.
+	public static string Do(params string[] lines)
+	{
+		var output = new StringWriter();
+		var console = Console.Out;
+		Console.SetOut(output);
+		try
+		{
+			foreach (var line in lines)
+				output.Write(Host.Run(line));
+		}
+		finally
+		{
+			Console.SetOut(console);
+		}
+		return output.ToString();
+	}
+
+	// From the menu into the level, then past the first second in which shoot refuses to fire.
+	public static void Level(int level, int highestLevel = 0)
+	{
+		Boot(highestLevel);
+		Do("click play", "click level" + level, "wait 2.2");
+		InScene("mainScene");
+	}
+
+	public static void InScene(string scene) => Xunit.Assert.Equal(scene, Application.loadedLevelName);
+
+	public static GameObject Obj(string name) => GameObject.Find(name);
+	public static GameObject[] All(string name) => Engine.Live.Where(g => g.name == name).ToArray();
+
+	public static string Aim(Vector3 at) => FormattableString.Invariant($"aim {at.x} {at.y} {at.z}");
+
+	// Aims at the object, fires, and waits out the one second before the next shot.
+	public static string Shoot(GameObject target) => Do(Aim(target.transform.position), "click fire", "wait 1.1");
+}
