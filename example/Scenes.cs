@@ -156,7 +156,7 @@ public static class Scenes
 		Btn("pause", loader.main_screen, true, loader.load_pause_scene);
 		Btn("zoom", loader.main_screen, true, loader.zoom_remove_corcle);
 		Btn("resume", loader.pause, true, loader.load_pause_scene);
-		Btn("replay", loader.pause, true, loader.load_the_current_level);
+		Btn("replay", loader.pause, true, loader.load_the_current_level, loader.reload_level);
 		Btn("levels", loader.pause, true, loader.selection_scene);
 		Btn("menu", loader.pause, true, loader.load_main_menu);
 

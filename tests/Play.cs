@@ -35,9 +35,9 @@ static class Play
 	}
 
 	// From the menu into the level, then past the first second in which shoot refuses to fire.
-	public static void Level(int level, int highestLevel = 0)
+	public static void Level(int level, int highestLevel = 0, int sound = 0)
 	{
-		Boot(highestLevel);
+		Boot(highestLevel, sound);
 		Do("click play", "click level" + level, "wait 2.2");
 		InScene("mainScene");
 	}
