@@ -21,6 +21,9 @@ public class scene_loading : MonoBehaviour {
 
 
 	void Start () {
+		// The levels button and Escape can leave a paused level with Time.timeScale still 0, which
+		// would hold back Load_next.
+		Time.timeScale = 1;
 		loading.SetActive (false);
 
 		hl = PlayerPrefs.GetInt ("HighestLevel");
