@@ -34,7 +34,7 @@ public class enemy_2 : MonoBehaviour {
     private Transform myTransform;
     private Transform cameraHolder;
 
-    private static float deathCount = 100f;
+    private static float deathCount { get { return enemy.deathCount; } set { enemy.deathCount = value; } }
 
     private int i_rotate;
     private bool is_rotate;
@@ -58,6 +58,7 @@ public class enemy_2 : MonoBehaviour {
         PlayerPrefs.SetInt("FIRST_FIRE", 1);
 
         is_firsr_fire = false;
+        deathCount = 100;
 
         healthBar = GameObject.FindWithTag("healthBar").GetComponent<Scrollbar>();
         transform = GetComponent<Transform>();

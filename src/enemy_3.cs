@@ -34,7 +34,7 @@ public class enemy_3 : MonoBehaviour {
     private Transform myTransform;
     private Transform cameraHolder;
 
-    private static float deathCount = 100f;
+    private static float deathCount { get { return enemy.deathCount; } set { enemy.deathCount = value; } }
 
     private int i_rotate;
     private bool is_rotate;
@@ -56,6 +56,7 @@ public class enemy_3 : MonoBehaviour {
         Time.timeScale = 1.0f;
         shoot.is_pause = false;
         is_firsr_fire = false;
+        deathCount = 100;
 
         healthBar = GameObject.FindWithTag("healthBar").GetComponent<Scrollbar>();
         transform = GetComponent<Transform>();

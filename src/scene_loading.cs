@@ -205,6 +205,7 @@ public class scene_loading : MonoBehaviour {
 		PlayerPrefs.SetInt("TOTALFIRE", 14);
 		PlayerPrefs.SetInt("ENEMYLEFT", 8);
 		delay = 2.5f;
+		PlayerPrefs.SetInt("SelectedLevel", level);
 
 		if (hl >= 9) {
 			loading.SetActive (true);

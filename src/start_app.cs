@@ -13,6 +13,6 @@ public class start_app : MonoBehaviour {
 	}
 
 	public void showStartApp(){
-
+		AdsManager.Instance.ShowStartApp ();
 	}
 }

@@ -17,15 +17,20 @@ static class Play
 	}
 
 	// Runs the commands and returns what they and the game wrote.
-	public static string Do(params string[] lines)
+	public static string Do(params string[] lines) => Capture(() =>
+	{
+		foreach (var line in lines)
+			Console.Write(Host.Run(line));
+	});
+
+	public static string Capture(Action act)
 	{
 		var output = new StringWriter();
 		var console = Console.Out;
 		Console.SetOut(output);
 		try
 		{
-			foreach (var line in lines)
-				output.Write(Host.Run(line));
+			act();
 		}
 		finally
 		{
@@ -38,7 +43,7 @@ static class Play
 	public static void Level(int level, int highestLevel = 0, int sound = 0)
 	{
 		Boot(highestLevel, sound);
-		Do("click play", "click level" + level, "wait 2.2");
+		Do("click play", "wait 0.02", "click level" + level, "wait 2.2");
 		InScene("mainScene");
 	}
 
