@@ -6,9 +6,6 @@ using static Play;
 
 public class LevelTests
 {
-	static int Pref(string key) => PlayerPrefs.GetInt(key);
-	static GameObject Wall => Obj("wall(Clone)");
-
 	[Fact]
 	public void StartingALevelWritesItsCountsAsksForAnAdAndLoadsOneSecondLater()
 	{

@@ -50,6 +50,8 @@ static class Play
 	public static void InScene(string scene) => Xunit.Assert.Equal(scene, Application.loadedLevelName);
 
 	public static GameObject Obj(string name) => GameObject.Find(name);
+	public static GameObject Wall => Obj("wall(Clone)");
+	public static int Pref(string key) => PlayerPrefs.GetInt(key);
 	public static GameObject[] All(string name) => Engine.Live.Where(g => g.name == name).ToArray();
 
 	public static string Aim(Vector3 at) => FormattableString.Invariant($"aim {at.x} {at.y} {at.z}");
