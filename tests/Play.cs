@@ -6,14 +6,14 @@ using UnityEngine;
 // Drives the start's scenes as a player would, through the start's own commands.
 static class Play
 {
-	public static string Boot(int highestLevel = 0, int sound = 0)
+	public static void Boot(int highestLevel = 0, int sound = 0)
 	{
 		PlayerPrefs.DeleteAll();
 		PlayerPrefs.SetInt("HighestLevel", highestLevel);
 		PlayerPrefs.SetInt("Sound", sound);
 		Scenes.Register();
 		Engine.Start(0);
-		return Do("wait 0.02");
+		Do("wait 0.02");
 	}
 
 	// Runs the commands and returns what they and the game wrote.

@@ -78,7 +78,7 @@ namespace UnityEngine
 
 			while (invokes.Count > 0 && invokes.Min(i => i.due) <= Time.time)
 			{
-				var next = invokes.First(i => i.due == invokes.Min(j => j.due));
+				var next = invokes.OrderBy(i => i.due).First();
 				invokes.Remove(next);
 				if (!next.target.gameObject.dead)
 					Call(next.target, next.method);
@@ -99,7 +99,6 @@ namespace UnityEngine
 			pendingLevel = -1;
 			foreach (var root in objects.Where(g => g.transform.parent is null && !g.kept).ToList())
 				Kill(root);
-			objects.RemoveAll(g => g.dead);
 			invokes.RemoveAll(i => i.target.gameObject.dead);
 			Application.loadedLevel = index;
 			scenes[index].build();
