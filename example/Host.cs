@@ -36,8 +36,10 @@ public static class Host
 				Engine.SetAxis(words[1], Number(2));
 				break;
 			case "aim":
-				var player = GameObject.Find("fps");
-				player.transform.rotation = Quaternion.LookRotation(new Vector3(Number(1), Number(2), Number(3)) - player.transform.position);
+				var camera = GameObject.Find("camera").transform;
+				var look = new Vector3(Number(1), Number(2), Number(3)) - camera.position;
+				camera.rotation = Quaternion.LookRotation(look);
+				GameObject.Find("fps").transform.rotation = Quaternion.LookRotation(new Vector3(look.x, 0, look.z));
 				break;
 			case "wait":
 				Engine.Run(Number(1));

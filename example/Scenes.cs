@@ -58,6 +58,8 @@ public static class Scenes
 		home.exit_game = Obj("exit_game", active: false);
 		home.btn_yes = Btn("btn_yes", null, false, home.press_yes);
 		home.btn_no = Btn("btn_no", null, false, home.prerss_no);
+		var startApp = Btn("start_app");
+		startApp.GetComponent<Button>().onClick.AddListener(startApp.AddComponent<start_app>().showStartApp);
 	}
 
 	// scene_loading with laodScene beside it, its ten level buttons and sprites and the loading panel.
@@ -127,10 +129,13 @@ public static class Scenes
 		var fps = Obj("fps");
 		fps.transform.position = new Vector3(140, 0, 0);
 		fps.AddComponent<CharacterController>().size = new Vector3(1, 2, 1);
-		fps.AddComponent<Animator>();
-		var shooter = fps.AddComponent<shoot>();
-		var gun = fps.AddComponent<gunAnimation>();
 		fps.AddComponent<first_person_controll>();
+		// The camera pitches; the body it stands in only turns about the vertical axis.
+		var camera = Obj("camera", parent: fps);
+		camera.transform.position = fps.transform.position;
+		camera.AddComponent<Animator>();
+		var shooter = camera.AddComponent<shoot>();
+		var gun = camera.AddComponent<gunAnimation>();
 		Obj("gun2", "gun2").AddComponent<Animator>();
 		Obj("gun3", "gun3").AddComponent<Animator>();
 		Obj("ShootingTarget", "ShootingTarget").AddComponent<AudioSource>();

@@ -82,7 +82,6 @@ public class HealthTests
 	public void StartAppAsksForItsAdvert()
 	{
 		Boot();
-		var startApp = Obj("home_scene").AddComponent<start_app>();
-		Assert.Contains("Ad: StartApp", Capture(startApp.showStartApp));
+		Assert.Contains("Ad: StartApp", Do("click start_app"));
 	}
 }

@@ -36,7 +36,7 @@ public class LevelTests
 		Do("click play", "wait 0.02", "click level10", "wait 1.1");
 		InScene("level_selection");
 		Boot(highestLevel: 9);
-		Do("click play", "wait 0.02", "click level10", "wait 1.1");
+		Do("click play", "click level10", "wait 1.1");
 		InScene("mainScene");
 	}
 

@@ -191,6 +191,9 @@ public class PlayTests
 		Assert.True(player.position.y > 2);
 		Do("wait 4");
 		Assert.Equal(0, player.position.y);
+		var stood = player.position;
+		Do("aim 150 30 0", "wait 3");
+		Assert.Equal(stood, player.position);
 	}
 
 	[Fact]
@@ -209,7 +212,7 @@ public class PlayTests
 	public void TheChosenGunAnimatesAndNothingWithoutRounds()
 	{
 		Level(1);
-		var gun1 = Obj("fps").GetComponent<Animator>();
+		var gun1 = Obj("camera").GetComponent<Animator>();
 		Do("click fire");
 		Assert.True(gun1.GetBool("isGunShoot"));
 		Do("wait 0.7");

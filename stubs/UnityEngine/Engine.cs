@@ -61,12 +61,7 @@ namespace UnityEngine
 		{
 			Input.down = Input.next;
 			Input.next = new HashSet<object>();
-			foreach (var script in Scripts())
-				if (!script.started && script.gameObject.live)
-				{
-					script.started = true;
-					Call(script, "Start");
-				}
+			StartScripts();
 			if (Time.timeScale > 0)
 			{
 				Time.deltaTime = FrameTime;
@@ -102,6 +97,18 @@ namespace UnityEngine
 			invokes.RemoveAll(i => i.target.gameObject.dead);
 			Application.loadedLevel = index;
 			scenes[index].build();
+			// As in Unity, a loaded scene's scripts start before any input reaches them.
+			StartScripts();
+		}
+
+		static void StartScripts()
+		{
+			foreach (var script in Scripts())
+				if (!script.started && script.gameObject.live)
+				{
+					script.started = true;
+					Call(script, "Start");
+				}
 		}
 
 		static List<MonoBehaviour> Scripts() => objects.SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
