@@ -12,7 +12,6 @@ public static class Program
 		Scenes.Register();
 		Engine.PrefsFile("PlayerPrefs.txt");
 		Engine.Start(0);
-		Engine.Frame();
 		string line;
 		while (!Engine.quit && (line = Console.ReadLine()) != null)
 			Console.Write(Host.Run(line));

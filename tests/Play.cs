@@ -13,7 +13,6 @@ static class Play
 		PlayerPrefs.SetInt("Sound", sound);
 		Scenes.Register();
 		Engine.Start(0);
-		Do("wait 0.02");
 	}
 
 	// Runs the commands and returns what they and the game wrote.
