@@ -110,15 +110,14 @@ public static class Scenes
 		return obj;
 	}
 
-	// An enemy soldier: Animator, AudioSource, collider and its script, turned toward the player.
+	// An enemy soldier: Animator, its two shot sounds, collider and its script, turned toward the player.
 	static GameObject Soldier<T>(string name, string tag, GameObject fps, GameObject parent = null) where T : MonoBehaviour, new()
 	{
 		var obj = Box(name, 1, 2, 1, parent);
 		obj.tag = tag;
 		obj.AddComponent<Animator>();
-		obj.AddComponent<AudioSource>();
 		dynamic script = obj.AddComponent<T>();
-		script.audioSource = new AudioSource[2];
+		script.audioSource = new[] { obj.AddComponent<AudioSource>(), obj.AddComponent<AudioSource>() };
 		script.fps = fps;
 		script.enemy_rotation = obj;
 		return obj;

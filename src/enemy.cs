@@ -54,7 +54,8 @@ public class enemy : MonoBehaviour {
         anim = GetComponent<Animator>();
         for (int i = 0; i < audioSource.Length; i++)
         {
-            audioSource[i] = GetComponent<AudioSource>();
+            if (audioSource[i] == null)
+                audioSource[i] = GetComponent<AudioSource>();
         }
 
         bullet_on_fps = GameObject.FindWithTag("city").GetComponent<AudioSource>();

@@ -67,7 +67,8 @@ public class enemy_3 : MonoBehaviour {
 
         for (int i = 0; i < audioSource.Length; i++)
         {
-            audioSource[i] = GetComponent<AudioSource>();
+            if (audioSource[i] == null)
+                audioSource[i] = GetComponent<AudioSource>();
         }
 
         bullet_on_fps = GameObject.FindWithTag("city").GetComponent<AudioSource>();

@@ -30,8 +30,12 @@ public class first_person_controll : MonoBehaviour
 		float forwarSpeed=Input.GetAxis("Vertical") * movmentSpeed;
 		float sideSpeed=Input.GetAxis("Horizontal") * movmentSpeed;
 
-		// Gravity adds up every frame, grounded or not, so with the default gravity a body falling
-		// from rest reaches about -9.81 after one second.
+		// On the ground the vertical speed starts again from rest, and gravity adds up every frame, so with
+		// the default gravity a body falling from rest reaches about -9.81 after one second.
+		if(charactercontroller.isGrounded)
+		{
+			verticalVelociy=0f;
+		}
 		verticalVelociy+=Physics.gravity.y*Time.deltaTime;
 
 		if(Input.GetButtonDown("Jump") && charactercontroller.isGrounded)

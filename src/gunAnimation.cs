@@ -47,14 +47,14 @@ public class gunAnimation : MonoBehaviour {
 	}
 	private void isShoot1()
 	{	
-		anim.SetBool("isGunShoot",false);
+		GetComponent<Animator>().SetBool("isGunShoot",false);
 	}
 	private void isShoot2()
 	{
-		anim.SetBool("isGun2Shoot",false);
+		GameObject.FindWithTag("gun2").GetComponent<Animator>().SetBool("isGun2Shoot",false);
 	}
 	private void isShoot3()
 	{
-		anim.SetBool("isGun3Shoot",false);
+		GameObject.FindWithTag("gun3").GetComponent<Animator>().SetBool("isGun3Shoot",false);
 	}
 }

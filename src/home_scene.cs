@@ -120,7 +120,10 @@ public class home_scene : MonoBehaviour {
 	}
 
 	public void prerss_no(){
-		click.Play ();
+		if(PlayerPrefs.GetInt("Sound")== 0)
+		{
+			click.Play ();
+		}
 		val = 0;
 		exit_game.SetActive (false);
 		btn_yes.SetActive (false);

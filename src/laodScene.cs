@@ -16,10 +16,10 @@ public class laodScene : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// FixedUpdate does not run while Time.timeScale is 0, so Escape is not acted on here during
-	/// pause; FromSelection is stored before leaving for level_selection.
+	/// Escape is checked every frame, pause included; FromSelection is stored before leaving for
+	/// level_selection.
 	/// </summary>
-	void FixedUpdate () {		
+	void Update () {		
 		if(Input.GetKeyDown(KeyCode.Escape)){			
 			PlayerPrefs.SetInt("FromSelection", 1);
 			Application.LoadLevel("level_selection");

@@ -220,7 +220,10 @@ public class scene_loading : MonoBehaviour {
 	}
 
 	public void next_level(){
-		Application.LoadLevel (0);
+		if (level < 10)
+			Invoke ("load_level_" + (level + 1), 0);
+		else
+			Application.LoadLevel (0);
 	}
 
 	public void back()	{

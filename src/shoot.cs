@@ -66,7 +66,7 @@ public class shoot : MonoBehaviour {
 		countText.text = "Total Fire : " + totalFire.ToString ();
 	}
 
-	void FixedUpdate()
+	void Update()
 	{
 		if (!is_pause) {
 			counter += Time.deltaTime;
@@ -98,7 +98,7 @@ public class shoot : MonoBehaviour {
 			totalFire--;
 			PlayerPrefs.SetInt("TOTALFIRE", totalFire);
 			countText.text = "Total Fire : " + totalFire.ToString ();
-			Instantiate (bullet, gameObject.transform.position, gameObject.transform.rotation);
+			(Instantiate (bullet, gameObject.transform.position, gameObject.transform.rotation) as GameObject).SetActive(true);
 			bullet.SetActive(false);
 			if ( PlayerPrefs.GetInt ("Sound") == 0)	{
 				audioSource = GameObject.FindWithTag ("ShootingTarget").GetComponent<AudioSource>();
@@ -150,9 +150,8 @@ public class shoot : MonoBehaviour {
 					
 					Instantiate (bulletHole, hit.point, Quaternion.FromToRotation (Vector3.up, hit.normal));
 				}
-
-				Invoke("GameOver",1);
 			}
+			Invoke("GameOver",1);
 
 		}
 	}

@@ -21,6 +21,8 @@ public class HealthTests
 	{
 		Level(1);
 		Shoot(All("enemy3(Clone)")[0]);
+		var sounds = All("soldier").Select(s => s.GetComponent<enemy>()).Single(e => e != null).audioSource;
+		Assert.NotSame(sounds[0], sounds[1]);
 		Do("wait 0.8");
 		HealthShows(100);
 		Do("wait 0.2");
@@ -68,7 +70,7 @@ public class HealthTests
 	}
 
 	[Fact]
-	public void WinningLevelTenRecordsIt()
+	public void WinningLevelTenRecordsItAndNextGoesToTheMenu()
 	{
 		Level(10, highestLevel: 9);
 		PlayerPrefs.SetInt("ENEMYLEFT", 1);
@@ -76,6 +78,8 @@ public class HealthTests
 		Do("wait 3");
 		InScene("level_complete");
 		Assert.Equal(10, PlayerPrefs.GetInt("HighestLevel"));
+		Do("click next");
+		InScene("home");
 	}
 
 	[Fact]

@@ -45,6 +45,11 @@ public class PlayTests
 		InScene("mainScene");
 		Assert.Contains("Ad: Heyzap", Shoot(Wall));
 		InScene("game_over_scene");
+
+		Level(1);
+		PlayerPrefs.SetInt("TOTALFIRE", 1);
+		Assert.Contains("Ad: Heyzap", Do("aim 140 50 -100", "click fire", "wait 1.1"));
+		InScene("game_over_scene");
 	}
 
 	[Fact]
@@ -139,7 +144,7 @@ public class PlayTests
 	}
 
 	[Fact]
-	public void TheEndScreensReplayGoBackToTheListAndTheMenu()
+	public void TheEndScreensReplayGoBackToTheListAndTheMenuAndNextStartsTheNextLevel()
 	{
 		string Lose(int level)
 		{
@@ -163,8 +168,9 @@ public class PlayTests
 		Level(1);
 		PlayerPrefs.SetInt("ENEMYLEFT", 1);
 		Shoot(Obj("WALK1"));
-		Do("wait 3", "click next");
-		InScene("home");
+		Do("wait 3", "click next", "wait 1.1");
+		InScene("mainScene");
+		Assert.Equal((2, 7, 12, 7), (Pref("SelectedLevel"), Pref("TOTALENEMY"), Pref("TOTALFIRE"), Pref("ENEMYLEFT")));
 	}
 
 	[Fact]
@@ -206,6 +212,12 @@ public class PlayTests
 		Do("wait 0.1");
 		Assert.Equal(start.z - 5, bullet.position.z, 3);
 		Assert.Equal(start.x, bullet.position.x, 3);
+
+		Do("wait 1", "click fire");
+		var second = All("bullet(Clone)")[1].transform;
+		start = second.position;
+		Do("wait 0.1");
+		Assert.Equal(start.z - 5, second.position.z, 3);
 	}
 
 	[Fact]
