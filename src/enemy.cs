@@ -32,7 +32,7 @@ public class enemy : MonoBehaviour {
     private int i_rotate;
     private bool is_rotate;
     private Text health;
-    private bool is_firsr_fire;
+    private bool is_first_fire;
 
     private Scrollbar healthBar;
     private UnityEngine.UI.Image blood;
@@ -45,7 +45,7 @@ public class enemy : MonoBehaviour {
     void Start () {
         Time.timeScale = 1;
         shoot.is_pause = false;
-        is_firsr_fire = false;
+        is_first_fire = false;
         deathCount = 100;
         healthBar = GameObject.FindWithTag("healthBar").GetComponent<Scrollbar>();
 
@@ -84,12 +84,12 @@ public class enemy : MonoBehaviour {
             if (!is_rotate && shoot.killEnemy >= 1)
             {
                 is_rotate = true;
-                if (!is_firsr_fire)
+                if (!is_first_fire)
                 {
-                    is_firsr_fire = true;
+                    is_first_fire = true;
                     Invoke("enemy_fire", 2f);
                 }
-                else if (is_firsr_fire && PlayerPrefs.GetInt("ENEMYLEFT") != 0)
+                else if (is_first_fire && PlayerPrefs.GetInt("ENEMYLEFT") != 0)
                 {
                     
 

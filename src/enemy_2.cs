@@ -40,7 +40,7 @@ public class enemy_2 : MonoBehaviour {
     private bool is_rotate;
     private Text health;
 
-    private bool is_firsr_fire;
+    private bool is_first_fire;
 
     private Scrollbar healthBar;
     private Image blood;
@@ -57,7 +57,7 @@ public class enemy_2 : MonoBehaviour {
         shoot.is_pause = false;
         PlayerPrefs.SetInt("FIRST_FIRE", 1);
 
-        is_firsr_fire = false;
+        is_first_fire = false;
         deathCount = 100;
 
         healthBar = GameObject.FindWithTag("healthBar").GetComponent<Scrollbar>();
@@ -400,14 +400,14 @@ public class enemy_2 : MonoBehaviour {
                     if (!is_rotate && shoot.killEnemy >= 1)
                     {
                         is_rotate = true;
-                        if (!is_firsr_fire)
+                        if (!is_first_fire)
                         {
-                            is_firsr_fire = true;
+                            is_first_fire = true;
                             Invoke("enemy_fire", 2.0f);
                         }
                         else
                         {
-                            if (is_firsr_fire && PlayerPrefs.GetInt("ENEMYLEFT") != 0)
+                            if (is_first_fire && PlayerPrefs.GetInt("ENEMYLEFT") != 0)
                             {
                                 enemy_fire();
                             }

@@ -27,7 +27,7 @@ public class first_person_controll : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		float forwarSpeed=Input.GetAxis("Vertical") * movmentSpeed;
+		float forwardSpeed=Input.GetAxis("Vertical") * movmentSpeed;
 		float sideSpeed=Input.GetAxis("Horizontal") * movmentSpeed;
 
 		// On the ground the vertical speed starts again from rest, and gravity adds up every frame, so with
@@ -43,7 +43,7 @@ public class first_person_controll : MonoBehaviour
 			verticalVelociy=jumpSpeed;
 		}
 
-		Vector3 speed= new Vector3(sideSpeed ,verticalVelociy,forwarSpeed);
+		Vector3 speed= new Vector3(sideSpeed ,verticalVelociy,forwardSpeed);
 
 		// Rotating the whole vector makes the input relative to the way the object faces.
 		speed=transform.rotation * speed;

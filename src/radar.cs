@@ -21,14 +21,14 @@ public class radar : MonoBehaviour {
 
 	void Start () {
 		transform = GetComponent<Transform>();
-		creatrRadarObjects();
+		createRadarObjects();
 	}
 
 	void Update () {
 		
 	}
 	
-	void creatrRadarObjects(){
+	void createRadarObjects(){
 		radarObjects = new List<GameObject>();
 		foreach (GameObject go in trackobjects)
 		{

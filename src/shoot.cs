@@ -31,9 +31,9 @@ public class shoot : MonoBehaviour {
 
 	int totalFire;
 	static bool is_fire_complete;
-	int currnetHealth;
-	int currnetHealth2;
-	public static int currnetHealth3;
+	int currentHealth;
+	int currentHealth2;
+	public static int currentHealth3;
 
 	public static int killEnemy;
 
