@@ -20,7 +20,7 @@ public class enemy : MonoBehaviour {
     public GameObject bulletHole;
     public float counter;
     public GameObject fps;
-    public static float deathCount = 100;
+    public static float playerHealth = 100;
     public GameObject enemy_rotation;
     public float rotationSpeed = 0.5f;
     private float currentRotation = 1f;
@@ -46,7 +46,7 @@ public class enemy : MonoBehaviour {
         Time.timeScale = 1;
         shoot.is_pause = false;
         is_first_fire = false;
-        deathCount = 100;
+        playerHealth = 100;
         healthBar = GameObject.FindWithTag("healthBar").GetComponent<Scrollbar>();
 
         transform = GetComponent<Transform>();
@@ -68,7 +68,7 @@ public class enemy : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        if (!shoot.is_pause && deathCount > 0)
+        if (!shoot.is_pause && playerHealth > 0)
         {
             var rotation = Quaternion.LookRotation(fps.transform.position - enemy_rotation.transform.position);
             if (enemy_rotation.transform.rotation != rotation)
@@ -97,7 +97,7 @@ public class enemy : MonoBehaviour {
                 }
             }
         }
-        if (deathCount <= 0)
+        if (playerHealth <= 0)
         {
             Application.LoadLevel("game_over_scene");
         }
@@ -116,7 +116,7 @@ public class enemy : MonoBehaviour {
     public void enemy_fire()
     {
         PlayerHealth();
-        if (deathCount == 0)
+        if (playerHealth == 0)
         {
             Application.LoadLevel("game_over_scene");
         }
@@ -132,7 +132,7 @@ public class enemy : MonoBehaviour {
 
     public void PlayerHealth()
     {
-        if (deathCount > 0)
+        if (playerHealth > 0)
         {
 
             /***** Lavel By Lavel  *****/
@@ -140,84 +140,84 @@ public class enemy : MonoBehaviour {
             {
                 if (shoot.killEnemy == 1)
                 {
-                    deathCount -= 1;
+                    playerHealth -= 1;
                 }
                 else if (shoot.killEnemy == 2 || shoot.killEnemy == 3)
                 {
-                    deathCount -= 2;
+                    playerHealth -= 2;
                 }
                 else if (shoot.killEnemy == 4)
                 {
-                    deathCount -= 4;
+                    playerHealth -= 4;
                 }
             }
             else if (scene_loading.level == 2)
             {
                 if (shoot.killEnemy == 1 || shoot.killEnemy == 2 || shoot.killEnemy == 3)
                 {
-                    deathCount -= 1;
+                    playerHealth -= 1;
                 }
                 else if (shoot.killEnemy == 4 || shoot.killEnemy == 5)
                 {
-                    deathCount -= 2;
+                    playerHealth -= 2;
                 }
                 else if (shoot.killEnemy == 6)
                 {
-                    deathCount -= 4;
+                    playerHealth -= 4;
                 }
             }
             else if (scene_loading.level == 3 || scene_loading.level == 4)
             {
                 if (shoot.killEnemy == 1 || shoot.killEnemy == 2 || shoot.killEnemy == 3)
                 {
-                    deathCount -= 1;
+                    playerHealth -= 1;
                 }
                 else if (shoot.killEnemy == 4 || shoot.killEnemy == 5 || shoot.killEnemy == 6)
                 {
-                    deathCount -= 2;
+                    playerHealth -= 2;
                 }
                 else if (shoot.killEnemy == 7)
                 {
-                    deathCount -= 4;
+                    playerHealth -= 4;
                 }
             }
             else if (scene_loading.level == 5)
             {
                 if (shoot.killEnemy == 1 || shoot.killEnemy == 2 || shoot.killEnemy == 3 || shoot.killEnemy == 4)
                 {
-                    deathCount -= 1;
+                    playerHealth -= 1;
                 }
                 else if (shoot.killEnemy == 5 || shoot.killEnemy == 6 || shoot.killEnemy == 7)
                 {
-                    deathCount -= 2;
+                    playerHealth -= 2;
                 }
                 else if (shoot.killEnemy == 8)
                 {
-                    deathCount -= 4;
+                    playerHealth -= 4;
                 }
             }
             else if (scene_loading.level == 6 || scene_loading.level == 7 || scene_loading.level == 8 || scene_loading.level == 9 || scene_loading.level == 10)
             {
                 if (shoot.killEnemy == 1 || shoot.killEnemy == 2 || shoot.killEnemy == 3 || shoot.killEnemy == 4)
                 {
-                    deathCount -= 1;
+                    playerHealth -= 1;
                 }
                 else if (shoot.killEnemy == 5 || shoot.killEnemy == 6 || shoot.killEnemy == 7)
                 {
-                    deathCount -= 2;
+                    playerHealth -= 2;
                 }
                 else if (shoot.killEnemy == 8)
                 {
-                    deathCount -= 4;
+                    playerHealth -= 4;
                 }
             }
 
             /***** Lavel By Lavel  *****/
 
 
-            print("Enemy " + deathCount);
-            healthBar.size = deathCount / 100;
-            alpha_value = (1 - (deathCount / 100));
+            print("Enemy " + playerHealth);
+            healthBar.size = playerHealth / 100;
+            alpha_value = (1 - (playerHealth / 100));
             c.a = alpha_value;
             blood.color = c;
         }

@@ -34,7 +34,7 @@ public class enemy_2 : MonoBehaviour {
     private Transform myTransform;
     private Transform cameraHolder;
 
-    private static float deathCount { get { return enemy.deathCount; } set { enemy.deathCount = value; } }
+    private static float playerHealth { get { return enemy.playerHealth; } set { enemy.playerHealth = value; } }
 
     private int i_rotate;
     private bool is_rotate;
@@ -58,7 +58,7 @@ public class enemy_2 : MonoBehaviour {
         PlayerPrefs.SetInt("FIRST_FIRE", 1);
 
         is_first_fire = false;
-        deathCount = 100;
+        playerHealth = 100;
 
         healthBar = GameObject.FindWithTag("healthBar").GetComponent<Scrollbar>();
         transform = GetComponent<Transform>();
@@ -383,7 +383,7 @@ public class enemy_2 : MonoBehaviour {
             }
 
 
-            if (deathCount > 0)
+            if (playerHealth > 0)
             {
 
                 Quaternion rot1 = Quaternion.LookRotation(fps.transform.position - enemy_rotation.transform.position);
@@ -421,7 +421,7 @@ public class enemy_2 : MonoBehaviour {
 
         }
 
-        if(deathCount <= 0)
+        if(playerHealth <= 0)
         {
             Application.LoadLevel("game_over_scene");
         }
@@ -442,7 +442,7 @@ public class enemy_2 : MonoBehaviour {
 
         PlayerHealth();
 
-        if (deathCount == 0)
+        if (playerHealth == 0)
         {
             Application.LoadLevel("game_over_scene");
         }
@@ -463,88 +463,88 @@ public class enemy_2 : MonoBehaviour {
 
     void PlayerHealth()
     {
-        if (deathCount > 0)
+        if (playerHealth > 0)
         {
 
             if (scene_loading.level == 1)
             {
                 if (shoot.killEnemy == 1)
                 {
-                    enemy.deathCount--;
+                    enemy.playerHealth--;
                 }
                 else if (shoot.killEnemy == 2 || shoot.killEnemy == 3)
                 {
-                    enemy.deathCount = enemy.deathCount - 2;
+                    enemy.playerHealth = enemy.playerHealth - 2;
                 }
                 else if (shoot.killEnemy == 4)
                 {
-                    enemy.deathCount = enemy.deathCount - 4;
+                    enemy.playerHealth = enemy.playerHealth - 4;
                 }
             }
             else if (scene_loading.level == 2)
             {
                 if (shoot.killEnemy == 1 || shoot.killEnemy == 2 || shoot.killEnemy == 3)
                 {
-                    enemy.deathCount--;
+                    enemy.playerHealth--;
                 }
                 else if (shoot.killEnemy == 4 || shoot.killEnemy == 5)
                 {
-                    enemy.deathCount = enemy.deathCount - 2;
+                    enemy.playerHealth = enemy.playerHealth - 2;
                 }
                 else if (shoot.killEnemy == 6)
                 {
-                    enemy.deathCount = enemy.deathCount - 4;
+                    enemy.playerHealth = enemy.playerHealth - 4;
                 }
             }
             else if (scene_loading.level == 3 || scene_loading.level == 4)
             {
                 if (shoot.killEnemy == 1 || shoot.killEnemy == 2 || shoot.killEnemy == 3)
                 {
-                    enemy.deathCount--;
+                    enemy.playerHealth--;
                 }
                 else if (shoot.killEnemy == 4 || shoot.killEnemy == 5 || shoot.killEnemy == 6)
                 {
-                    enemy.deathCount = enemy.deathCount - 2;
+                    enemy.playerHealth = enemy.playerHealth - 2;
                 }
                 else if (shoot.killEnemy == 7)
                 {
-                    enemy.deathCount = enemy.deathCount - 4;
+                    enemy.playerHealth = enemy.playerHealth - 4;
                 }
             }
             else if ((scene_loading.level == 5))
             {
                 if (shoot.killEnemy == 1 || shoot.killEnemy == 2 || shoot.killEnemy == 3 || shoot.killEnemy == 4)
                 {
-                    enemy.deathCount--;
+                    enemy.playerHealth--;
                 }
                 else if (shoot.killEnemy == 5 || shoot.killEnemy == 6 || shoot.killEnemy == 7)
                 {
-                    enemy.deathCount = enemy.deathCount - 2;
+                    enemy.playerHealth = enemy.playerHealth - 2;
                 }
                 else if (shoot.killEnemy == 8)
                 {
-                    enemy.deathCount = enemy.deathCount - 4;
+                    enemy.playerHealth = enemy.playerHealth - 4;
                 }
             }
             else if (scene_loading.level == 6 || scene_loading.level == 7 || scene_loading.level == 8 || scene_loading.level == 9 || scene_loading.level == 10)
             {
                 if (shoot.killEnemy == 1 || shoot.killEnemy == 2 || shoot.killEnemy == 3 || shoot.killEnemy == 4)
                 {
-                    enemy.deathCount--;
+                    enemy.playerHealth--;
                 }
                 else if (shoot.killEnemy == 5 || shoot.killEnemy == 6 || shoot.killEnemy == 7)
                 {
-                    enemy.deathCount = enemy.deathCount - 2;
+                    enemy.playerHealth = enemy.playerHealth - 2;
                 }
                 else if (shoot.killEnemy == 8)
                 {
-                    enemy.deathCount = enemy.deathCount - 4;
+                    enemy.playerHealth = enemy.playerHealth - 4;
                 }
             }
-            print("enemy_2  " + enemy.deathCount);
-            healthBar.size = enemy.deathCount / 100;
+            print("enemy_2  " + enemy.playerHealth);
+            healthBar.size = enemy.playerHealth / 100;
 
-            alpha_value = 1 - (deathCount / 100);
+            alpha_value = 1 - (playerHealth / 100);
             c.a = alpha_value;
 
             blood.color = c;

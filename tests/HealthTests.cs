@@ -11,7 +11,7 @@ public class HealthTests
 
 	static void HealthShows(float health)
 	{
-		Assert.Equal(health, enemy.deathCount);
+		Assert.Equal(health, enemy.playerHealth);
 		Assert.Equal(health / 100, BarSize, 4);
 		Assert.Equal(1 - health / 100, BloodAlpha, 4);
 	}
@@ -35,13 +35,13 @@ public class HealthTests
 		Shoot(All("soldier").Single(s => s.GetComponent<enemy>() != null));
 		for (int second = 0; second < 120 && Application.loadedLevelName == "mainScene"; second++)
 		{
-			Assert.Equal(1 - enemy.deathCount / 100, BloodAlpha, 4);
+			Assert.Equal(1 - enemy.playerHealth / 100, BloodAlpha, 4);
 			Do("wait 1");
 		}
 		InScene("game_over_scene");
 		Do("click replay", "wait 2");
 		InScene("mainScene");
-		Assert.Equal(100, enemy.deathCount);
+		Assert.Equal(100, enemy.playerHealth);
 	}
 
 	static int Loss(int level, int kills)
@@ -63,7 +63,7 @@ public class HealthTests
 				{
 					scene_loading.level = level;
 					shoot.killEnemy = kills;
-					enemy.deathCount = 50;
+					enemy.playerHealth = 50;
 					shooter.GetType().GetMethod("PlayerHealth", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic).Invoke(shooter, null);
 					HealthShows(50 - Loss(level, kills));
 				}
