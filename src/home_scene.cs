@@ -2,7 +2,7 @@
  * Runs the main menu. It applies the stored Sound setting (0 means on) to the bg_music source and
  * the on/off icons, then handles the play, rate, more-games, sound and exit-dialog buttons. Start
  * hides everything behind scene_loading and at once calls LoadingScene2, which reveals the menu
- * and sets is_pressed, so Escape toggles the exit dialog only after that.
+ * and sets is_menu_shown, so Escape toggles the exit dialog only after that.
  */
 using UnityEngine;
 
@@ -14,9 +14,9 @@ public class home_scene : MonoBehaviour {
 	public GameObject scene_loading,bg_music;
 	private AudioSource audioSource, click;
 
-	private bool is_pressed = false;
+	private bool is_menu_shown = false;
 	private float counter;
-	private int val;
+	private int exit_dialog_open;
 
 	/// <summary>
 	/// Mirrors the Sound preference, 0 for on and 1 for off; sound_play flips it and writes it
@@ -68,15 +68,15 @@ public class home_scene : MonoBehaviour {
 	}
 	void Update()
 	{
-		if(Input.GetKeyDown(KeyCode.Escape) && is_pressed == true){		
-			// val records whether the exit dialog is open, and each Escape press flips it.
-			if(val == 0){	
-				val =1;			
+		if(Input.GetKeyDown(KeyCode.Escape) && is_menu_shown == true){		
+			// exit_dialog_open is 1 while the exit dialog is open, and each Escape press flips it.
+			if(exit_dialog_open == 0){	
+				exit_dialog_open =1;			
 				exit_game.SetActive (true);
 				btn_yes.SetActive(true);
 				btn_no.SetActive(true);
-			}else if( val == 1){
-				val =0;
+			}else if( exit_dialog_open == 1){
+				exit_dialog_open =0;
 				exit_game.SetActive (false);
 				btn_yes.SetActive(false);
 				btn_no.SetActive(false);
@@ -97,7 +97,7 @@ public class home_scene : MonoBehaviour {
 			sound_off.SetActive (true);
 		}		
 		scene_loading.SetActive(false);
-		is_pressed = true;
+		is_menu_shown = true;
 	}
 
 	public void load_Level_selectionScene()
@@ -124,7 +124,7 @@ public class home_scene : MonoBehaviour {
 		{
 			click.Play ();
 		}
-		val = 0;
+		exit_dialog_open = 0;
 		exit_game.SetActive (false);
 		btn_yes.SetActive (false);
 		btn_no.SetActive (false);

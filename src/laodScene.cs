@@ -3,14 +3,14 @@
  * returning to the menus. Before mainScene loads, it writes each level's enemy and ammunition
  * counts to the PlayerPrefs keys TOTALENEMY, TOTALFIRE and ENEMYLEFT, which other scripts read
  * back; gunAnimation checks TOTALFIRE. Pause state lives in the static shoot.is_pause and in
- * Time.timeScale, while the zoom toggle keeps its own state in val.
+ * Time.timeScale, while the zoom toggle keeps its own state in zoomed.
  */
 using UnityEngine;
 
 public class laodScene : MonoBehaviour {
 	public GameObject main_screen,pause, radar,circle;
 	private AudioSource click;
-	private int val;
+	private int zoomed;
 	// Use this for initialization
 	void Start () {		
 	}
@@ -117,16 +117,16 @@ public class laodScene : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// val starts at 0, so the first call hides the radar and circle and the next call shows them
+	/// zoomed starts at 0, so the first call hides the radar and circle and the next call shows them
 	/// again.
 	/// </summary>
 	public void zoom_remove_corcle(){		
-		if(val == 0){			
-			val = 1;
+		if(zoomed == 0){			
+			zoomed = 1;
 			radar.SetActive(false);
 			circle.SetActive(false);
-		}else if(val==1){
-			val =0;
+		}else if(zoomed==1){
+			zoomed =0;
 			radar.SetActive(true);
 			circle.SetActive(true);
 		}

@@ -15,7 +15,7 @@ public class scene_loading : MonoBehaviour {
 	private AudioSource click;
 	private AudioSource audioSource;
 
-	private int hl;
+	private int highest_level;
 
 	public UnityEngine.GameObject loading;
 
@@ -26,8 +26,8 @@ public class scene_loading : MonoBehaviour {
 		Time.timeScale = 1;
 		loading.SetActive (false);
 
-		hl = PlayerPrefs.GetInt ("HighestLevel");
-		for (int i=0; i<hl; i++) {
+		highest_level = PlayerPrefs.GetInt ("HighestLevel");
+		for (int i=0; i<highest_level; i++) {
 			button[i].image.overrideSprite = level_btn[i];
 		}
 
@@ -42,7 +42,7 @@ public class scene_loading : MonoBehaviour {
 	public void load_level_1()	{
 		AdsManager.Instance.ShowInterstitial ();
 
-		hl = PlayerPrefs.GetInt ("HighestLevel");
+		highest_level = PlayerPrefs.GetInt ("HighestLevel");
 
 		level = 1;
 		PlayerPrefs.SetInt("TOTALENEMY", 5);
@@ -60,7 +60,7 @@ public class scene_loading : MonoBehaviour {
 	}
 
 	public void load_level_2(){
-		hl = PlayerPrefs.GetInt ("HighestLevel");
+		highest_level = PlayerPrefs.GetInt ("HighestLevel");
 
 		PlayerPrefs.SetInt("TOTALENEMY", 7);
 		PlayerPrefs.SetInt("TOTALFIRE", 12);
@@ -69,7 +69,7 @@ public class scene_loading : MonoBehaviour {
 		delay = 5f;
 		PlayerPrefs.SetInt("SelectedLevel", level);
 
-		if (hl >= 1) {
+		if (highest_level >= 1) {
 			AdsManager.Instance.ShowInterstitial ();
 
 			click = GetComponent<AudioSource>();
@@ -80,7 +80,7 @@ public class scene_loading : MonoBehaviour {
 	}
 
 	public void load_level_3(){
-		hl = PlayerPrefs.GetInt ("HighestLevel");
+		highest_level = PlayerPrefs.GetInt ("HighestLevel");
 
 		level = 3;
 		PlayerPrefs.SetInt("TOTALENEMY", 8);
@@ -89,7 +89,7 @@ public class scene_loading : MonoBehaviour {
 		delay = 5f;
 		PlayerPrefs.SetInt("SelectedLevel", level);
 
-		if (hl >= 2) {
+		if (highest_level >= 2) {
 			loading.SetActive (true);
 			AdsManager.Instance.ShowInterstitial ();
 			Invoke ("Load_next", 1);
@@ -97,7 +97,7 @@ public class scene_loading : MonoBehaviour {
 	}
 
 	public void load_level_4(){
-		hl = PlayerPrefs.GetInt ("HighestLevel");
+		highest_level = PlayerPrefs.GetInt ("HighestLevel");
 
 		level = 4;
 		PlayerPrefs.SetInt("TOTALENEMY", 8);
@@ -106,7 +106,7 @@ public class scene_loading : MonoBehaviour {
 		delay = 5f;
 		PlayerPrefs.SetInt("SelectedLevel", level);
 
-		if (hl >= 3) {
+		if (highest_level >= 3) {
 			loading.SetActive (true);
 			AdsManager.Instance.ShowInterstitial ();
 			Invoke ("Load_next", 1);
@@ -114,7 +114,7 @@ public class scene_loading : MonoBehaviour {
 	}
 
 	public void load_level_5(){
-		hl = PlayerPrefs.GetInt ("HighestLevel");
+		highest_level = PlayerPrefs.GetInt ("HighestLevel");
 
 		level = 5;
 		PlayerPrefs.SetInt("TOTALENEMY", 9);
@@ -123,7 +123,7 @@ public class scene_loading : MonoBehaviour {
 		delay = 4f;
 		PlayerPrefs.SetInt("SelectedLevel", level);
 
-		if (hl >= 4) {
+		if (highest_level >= 4) {
 			loading.SetActive (true);
 			AdsManager.Instance.ShowInterstitial ();
 			Invoke ("Load_next", 1);
@@ -131,7 +131,7 @@ public class scene_loading : MonoBehaviour {
 	}
 
 	public void load_level_6(){
-		hl = PlayerPrefs.GetInt ("HighestLevel");
+		highest_level = PlayerPrefs.GetInt ("HighestLevel");
 
 		level = 6;
 		PlayerPrefs.SetInt("TOTALENEMY", 10);
@@ -140,7 +140,7 @@ public class scene_loading : MonoBehaviour {
 		delay = 4f;
 		PlayerPrefs.SetInt("SelectedLevel", level);
 
-		if (hl >= 5) {
+		if (highest_level >= 5) {
 			loading.SetActive (true);
 			AdsManager.Instance.ShowInterstitial ();
 			Invoke ("Load_next", 1);
@@ -148,7 +148,7 @@ public class scene_loading : MonoBehaviour {
 	}
 
 	public void load_level_7(){
-		hl = PlayerPrefs.GetInt ("HighestLevel");
+		highest_level = PlayerPrefs.GetInt ("HighestLevel");
 
 		level = 7;
 		PlayerPrefs.SetInt("TOTALENEMY", 10);
@@ -157,7 +157,7 @@ public class scene_loading : MonoBehaviour {
 		delay = 4f;
 		PlayerPrefs.SetInt("SelectedLevel", level);
 
-		if (hl >= 6) {
+		if (highest_level >= 6) {
 			loading.SetActive (true);
 			AdsManager.Instance.ShowInterstitial ();
 			Invoke ("Load_next", 1);
@@ -166,7 +166,7 @@ public class scene_loading : MonoBehaviour {
 
 
 	public void load_level_8(){
-		hl = PlayerPrefs.GetInt ("HighestLevel");
+		highest_level = PlayerPrefs.GetInt ("HighestLevel");
 
 		level = 8;
 		PlayerPrefs.SetInt("TOTALENEMY", 10);
@@ -175,7 +175,7 @@ public class scene_loading : MonoBehaviour {
 		delay = 3.5f;
 		PlayerPrefs.SetInt("SelectedLevel", level);
 
-		if (hl >= 7) {
+		if (highest_level >= 7) {
 			loading.SetActive (true);
 			AdsManager.Instance.ShowInterstitial ();
 			Invoke ("Load_next", 1);
@@ -183,7 +183,7 @@ public class scene_loading : MonoBehaviour {
 	}
 
 	public void load_level_9(){
-		hl = PlayerPrefs.GetInt ("HighestLevel");
+		highest_level = PlayerPrefs.GetInt ("HighestLevel");
 
 		level = 9;
 		PlayerPrefs.SetInt("TOTALENEMY", 10);
@@ -192,7 +192,7 @@ public class scene_loading : MonoBehaviour {
 		delay = 3f;
 		PlayerPrefs.SetInt("SelectedLevel", level);
 
-		if (hl >= 8) {
+		if (highest_level >= 8) {
 			loading.SetActive (true);
 			AdsManager.Instance.ShowInterstitial ();
 			Invoke ("Load_next", 1);
@@ -207,7 +207,7 @@ public class scene_loading : MonoBehaviour {
 		delay = 2.5f;
 		PlayerPrefs.SetInt("SelectedLevel", level);
 
-		if (hl >= 9) {
+		if (highest_level >= 9) {
 			loading.SetActive (true);
 			AdsManager.Instance.ShowInterstitial ();
 			Invoke ("Load_next", 1);

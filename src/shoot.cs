@@ -46,7 +46,7 @@ public class shoot : MonoBehaviour {
 	public static bool is_pause;
 	public static bool is_enemy_fall;
 	public static bool is_first_death;
-	bool is_cond;
+	bool is_first_death_raised;
 
 
 	void Start () {
@@ -169,8 +169,8 @@ public class shoot : MonoBehaviour {
 	}
 
 	private void common(){
-		if(is_cond == false){
-			is_cond = true;
+		if(is_first_death_raised == false){
+			is_first_death_raised = true;
 			is_first_death = true;
 		}
 
