@@ -413,7 +413,7 @@ public class enemy_instantiaate : MonoBehaviour {
 			}
 			
 			else if(scene_loading.level == 3) {
-				GameObject en1_1,en2_1,en2_2;
+				GameObject en1_1,en2_1,en1_2;
 				en1_1=Instantiate(enemy_with_parashot,new Vector3(130.92f,110.6f,-206.5f),transform.rotation) as GameObject;
 				en1_1.name="Enemy1_land1";
 
@@ -422,8 +422,8 @@ public class enemy_instantiaate : MonoBehaviour {
 				en2_1.name="Enemy2_land1";
 
 				
-				en2_2=Instantiate(enemy_with_parashot,new Vector3(190.1f,74.8f,-10.2f),transform.rotation) as GameObject;
-				en2_2.name="Enemy1_land2";
+				en1_2=Instantiate(enemy_with_parashot,new Vector3(190.1f,74.8f,-10.2f),transform.rotation) as GameObject;
+				en1_2.name="Enemy1_land2";
 
 
 			}
@@ -496,7 +496,7 @@ public class enemy_instantiaate : MonoBehaviour {
 			
 			else if(scene_loading.level == 9) {
 				
-				GameObject en2_1,en1_1,en2_2,en1_2,en3_2;
+				GameObject en2_1,en1_1,en2_2,en1_2,en2_3;
 				en2_1=Instantiate(enemy2_with_parashoot,new Vector3(187.4f,46.1f,-23.8f),transform.rotation) as GameObject;
 				en2_1.name="En2_Land1";
 				
@@ -509,8 +509,8 @@ public class enemy_instantiaate : MonoBehaviour {
 				en1_2=Instantiate(enemy_with_parashot,new Vector3(91.88f,37.84f,52.96f),transform.rotation) as GameObject;
 				en1_2.name="En1_Land2";
 				
-				en3_2=Instantiate(enemy2_with_parashoot,new Vector3(91.89f,46.1f,57.6f),transform.rotation) as GameObject;
-				en3_2.name="En2_Land3";
+				en2_3=Instantiate(enemy2_with_parashoot,new Vector3(91.89f,46.1f,57.6f),transform.rotation) as GameObject;
+				en2_3.name="En2_Land3";
 			}
 			
 			else if(scene_loading.level == 10) {
