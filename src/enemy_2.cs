@@ -75,7 +75,7 @@ public class enemy_2 : MonoBehaviour {
 
         bullet_on_fps = GameObject.FindWithTag("city").GetComponent<AudioSource>();
 
-        blood = GameObject.FindWithTag("fps_blood").GetComponent<Image>(); ;
+        blood = GameObject.FindWithTag("fps_blood").GetComponent<Image>();
 
         c = blood.color;
         c.a = alpha_value;
